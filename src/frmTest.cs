@@ -19,14 +19,9 @@ using selvoVel.Model;
 using ICSharpCode.AvalonEdit.Highlighting;
 using System.Text;
 
-using selvoVel.Lib;
 using selvoVel.FrmTables;
 
-using selvoVel.Com;
-using selvoVel.Enum;
 
-using static selvoVel.Com.ConAndTemPath;
-using static selvoVel.Com.DBtypeConMethod;
 using System.Text.RegularExpressions;
 using selvoVel.MilarioTemplating;
 
@@ -848,7 +843,7 @@ public class ${Table_Name_Pascal} {
 
             string strResult = rlTemp.Render();
 
-            this.rtxtInfo.Text = strTemp;
+            this.rtxtInfo.Text = strResult;
 
         }
 

@@ -166,8 +166,8 @@ namespace selvoVel.Common
                 item.Column_Name_Lower = item.Column_Name.ToLower();
                 // Must run before the Java and JDBC type lookups in case they read Data_Length_Ex.
                 item.Data_Length_Ex = GetNumberTypeLength(item);
-                item.Column_Name_Java_Type = CodeHelper.GetJavaType(item);
-                item.Column_Name_Jdbc_Type = CodeHelper.GetJDBCType(item);
+                item.Column_Name_Java_Type = TypeMap.GetJavaType(item);
+                item.Column_Name_Jdbc_Type = TypeMap.GetJDBCType(item);
                 item.Column_Name_Upper = item.Column_Name.ToUpper();
             }
             return ltCol;
