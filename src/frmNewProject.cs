@@ -448,6 +448,8 @@ namespace selvoVel
             {
                 StartupPath = Application.StartupPath + "\\CustomTemplates\\PostgreSQL\\";
             }
+            // 与DirectoryInfo.FullName同一写法（Mono下为'/'），GetFile才能截去模板根目录
+            StartupPath = new DirectoryInfo(StartupPath).FullName;
             fileCount = 0;
             GetFileCount(StartupPath);
             bgwCreate.RunWorkerAsync();
