@@ -1,4 +1,3 @@
-using System;
 using System.Data;
 using System.Data.OracleClient;
 
@@ -31,10 +30,10 @@ namespace selvoVel.Common
                     command.Fill(ds, "ds");
                     conn.Close();
                 }
-                catch (OracleException ex)
+                catch (OracleException)
                 {
                     conn.Close();
-                    throw new Exception(ex.Message);
+                    throw;
                 }
                 return ds;
             }
