@@ -89,7 +89,7 @@ namespace selvoVel.Common
         }
 
         /// <summary>
-        /// Swagger请求实体 Req表名.java，包名为 package.viewpojo
+        /// Swagger请求实体 Req表名.java，包名为 package.viewpojo，注解为springdoc使用的OpenAPI 3 @Schema
         /// </summary>
         public static string GetModel_Swagger(string tableName, List<ColModel> cols, string tableComments, string package, string author)
         {
@@ -97,8 +97,7 @@ namespace selvoVel.Common
             StringBuilder sb = new StringBuilder();
             sb.AppendLine("package " + package + ".viewpojo;");
             sb.AppendLine();
-            sb.AppendLine("import io.swagger.annotations.ApiModel;");
-            sb.AppendLine("import io.swagger.annotations.ApiModelProperty;");
+            sb.AppendLine("import io.swagger.v3.oas.annotations.media.Schema;");
             sb.AppendLine("import java.math.BigDecimal;");
             sb.AppendLine("import java.sql.Time;");
             sb.AppendLine("import java.sql.Timestamp;");
@@ -108,12 +107,12 @@ namespace selvoVel.Common
             sb.AppendLine(" * " + tableComments);
             sb.AppendLine(" * @author " + author);
             sb.AppendLine(" */");
-            sb.AppendLine("@ApiModel(value = \"" + className + "\", description = \"" + tableComments + "\")");
+            sb.AppendLine("@Schema(name = \"" + className + "\", description = \"" + tableComments + "\")");
             sb.AppendLine("public class " + className + " {");
             sb.AppendLine();
             foreach (ColModel col in cols)
             {
-                sb.AppendLine("    @ApiModelProperty(value = \"" + col.Column_Comments + "\", required = " + (col.Nullable == "N" ? "true" : "false") + ")");
+                sb.AppendLine("    @Schema(description = \"" + col.Column_Comments + "\", requiredMode = Schema.RequiredMode." + (col.Nullable == "N" ? "REQUIRED" : "NOT_REQUIRED") + ")");
                 sb.AppendLine("    private " + col.Column_Name_Java_Type + " " + col.Column_Name_Camel + ";");
                 sb.AppendLine();
             }
