@@ -34,11 +34,7 @@ namespace selvoVel.Tests
         {
             Db.UseWithSchema(EnumDB.MySQL);
             SetProject();
-            string root = Path.Combine(Path.GetTempPath(), "selvoVel-custom");
-            if (Directory.Exists(root))
-            {
-                Directory.Delete(root, true);
-            }
+            string root = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             string tpl = Path.Combine(root, "tpl");
             string output = Path.Combine(root, "out");
             Directory.CreateDirectory(Path.Combine(tpl, "src", "dao"));
