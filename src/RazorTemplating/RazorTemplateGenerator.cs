@@ -78,7 +78,7 @@ namespace selvoVel.RazorTemplating
             {
                 RazorEngineHost host = new RazorEngineHost(new CSharpRazorCodeLanguage())
                 {
-                    DefaultBaseClass = typeof(RazorTemplateBase<>).FullName.Split('`')[0] + "<" + GetCSharpName(template.ModelType) + ">",
+                    DefaultBaseClass = GetCSharpName(typeof(RazorTemplateBase<>).MakeGenericType(template.ModelType)),
                     DefaultClassName = template.ClassName,
                     DefaultNamespace = TemplateNamespace
                 };
