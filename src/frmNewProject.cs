@@ -69,6 +69,11 @@ namespace selvoVel
 
         private void btnCreate_Click(object sender, EventArgs e)
         {
+            // 生成进行中时不再响应，以免改动worker正在读取的字段
+            if (bgwCreate.IsBusy)
+            {
+                return;
+            }
             // Custom-template mode does its own validation and starts the worker itself.
             if (chkCusTemplates.Checked)
             {
@@ -341,7 +346,7 @@ namespace selvoVel
 
 
                 /*生成viewpojoContent*/
-                viewpojoContent = CodeHelper.GetModel_Swagger(Table_Name, ltCol, Table_Comments, package_no_pre, txtAuthor.Text);
+                viewpojoContent = CodeHelper.GetModel_Swagger(Table_Name, ltCol, Table_Comments, package_no_pre, author);
 
                 File.WriteAllText(basepath + rootpath + "/viewpojo/Req" + model.Table_Name_Pascal + ".java", viewpojoContent);
 
@@ -381,10 +386,15 @@ namespace selvoVel
 
         private void bgwCreate_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                MessageBox.Show("创建失败：" + e.Error.Message);
+                return;
+            }
             MessageBox.Show("创建成功!");
             // Opens the chosen project folder after the worker finishes, whether or not any table
             // was generated.
-            System.Diagnostics.Process.Start("explorer.exe", txtProPath.Text);
+            System.Diagnostics.Process.Start("explorer.exe", path);
         }
 
         private void frmNewProject_Load(object sender, EventArgs e)

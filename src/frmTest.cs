@@ -476,18 +476,18 @@ namespace selvoVel{
                 // the match text.
                 CaptureCollection cc = m.Captures;
                 foreach(Capture c in cc) {
-                    Console.WriteLine("/tCapture=[" + c + "]");
+                    Console.WriteLine("\tCapture=[" + c + "]");
                 }
 
                 // The pattern has no parentheses, so Groups.Count is 1 and the only group is the
                 // whole match, holding exactly one capture.
                 for (int j = 0; j < m.Groups.Count; j++) {
                     Group group = m.Groups[j];  //获取第j个分组
-                    Console.WriteLine("/t/tGroups[{0}]=[{1}]", j, group);
+                    Console.WriteLine("\t\tGroups[{0}]=[{1}]", j, group);
 
                     for (int k = 0; k < group.Captures.Count; k++) {
                         Capture cmCaptures = group.Captures[k];
-                        Console.WriteLine("/t/t/tCaptures[{0}]=[{1}]", k, cmCaptures);
+                        Console.WriteLine("\t\t\tCaptures[{0}]=[{1}]", k, cmCaptures);
                     }
                 }
                 

@@ -77,8 +77,8 @@ namespace selvoVel.Common
             else if (GlobalConfig.Config.DB == EnumDB.PostgreSQL)
             {
                 string safeTableName = EscapeLiteral(tableName, false);
-                // Only the public schema is searched, and the primary key join reads just
-                // conkey[1], so a composite key marks only its first column with ISPK = '1'.
+                // Only the public schema is searched. Every column of a composite primary key is
+                // marked with ISPK = '1'.
                 string sql =
                     $@"select
                                 col.table_schema,
@@ -103,7 +103,7 @@ namespace selvoVel.Common
 	                                pg_constraint
 	                                INNER JOIN pg_class ON pg_constraint.conrelid = pg_class.oid
 	                                INNER JOIN pg_attribute ON pg_attribute.attrelid = pg_class.oid 
-	                                AND pg_attribute.attnum = pg_constraint.conkey[1]
+	                                AND pg_attribute.attnum = ANY(pg_constraint.conkey)
                                 WHERE
 	                                pg_class.relname = '{safeTableName}' 
 	                                AND pg_constraint.contype = 'p')  con on col.column_name = con.colname
@@ -242,17 +242,17 @@ namespace selvoVel.Common
             }
             else
             {
-                // Excludes tables whose names start with pg_ or sql_; in LIKE the underscore
-                // matches any single character.
+                // Excludes tables whose names start with pg_ or sql_; the underscore is escaped
+                // so that it matches only itself.
                 string sql = @"SELECT
 	                            relname AS TABLE_NAME,
-	                            CAST ( obj_description ( relfilenode, 'pg_class' ) AS VARCHAR ) AS Table_Comments
+	                            CAST ( obj_description ( oid, 'pg_class' ) AS VARCHAR ) AS Table_Comments
                             FROM
 	                            pg_class C 
                             WHERE
 	                            relkind = 'r' 
-	                            AND relname NOT LIKE'pg_%' 
-	                            AND relname NOT LIKE'sql_%' 
+	                            AND relname NOT LIKE'pg\_%' 
+	                            AND relname NOT LIKE'sql\_%' 
                             ORDER BY
 	                            relname";
                 return DbHelperPostgreSQL.Query(sql).Tables[0];

@@ -44,9 +44,9 @@ namespace selvoVel.Common
                 catch (Exception ex)
                 {
                    
-                    // A creation failure is only shown to the user and leaves db null, so the next
-                    // call tries again.
-                    MessageBox.Show(ex.Message);
+                    // A creation failure reaches the caller as Query's own errors do and leaves db
+                    // null, so the next call tries again.
+                    throw new Exception(ex.Message);
                 }
                
             }

@@ -107,13 +107,11 @@ namespace selvoVel.Common
                     JavaType = "Long",
                     JDBCType = "BIGINT"
                 });
-                // numeric maps to BigDecimal but to JDBC OTHER, so the two getters can disagree in
-                // kind for the same column.
                 ltType_PostgreSQL.Add(new Types
                 {
                     DBType = "numeric",
                     JavaType = "BigDecimal",
-                    JDBCType = "OTHER"
+                    JDBCType = "NUMERIC"
                 });
                 ltType_PostgreSQL.Add(new Types
                 {

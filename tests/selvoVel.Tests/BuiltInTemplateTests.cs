@@ -60,6 +60,21 @@ namespace selvoVel.Tests
             }
         }
 
+        [Fact]
+        public void WorkerErrorIsShownAsFailure()
+        {
+            Db.Use(EnumDB.MySQL);
+            using (NewProjectDriver driver = new NewProjectDriver())
+            {
+                driver.Form.ltTable = new List<TableModel> { new TableModel { Table_Name = "tb_missing" } };
+                driver.Worker.RunWorkerAsync();
+                driver.WaitForWorker();
+                Assert.Single(driver.Messages);
+                Assert.StartsWith("创建失败：", driver.Messages[0]);
+                Assert.Contains("tb_missing", driver.Messages[0]);
+            }
+        }
+
         /// <summary>
         /// 与frmNewProject相同：设置GlobalConfig.Item与TableModel，逐表文件用Render，其余文件用HandleTableInfo
         /// </summary>

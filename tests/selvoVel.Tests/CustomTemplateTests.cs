@@ -1,6 +1,7 @@
 using selvoVel.Common;
 using System.IO;
 using System.Reflection;
+using System.Windows.Forms;
 using Xunit;
 
 namespace selvoVel.Tests
@@ -55,6 +56,30 @@ namespace selvoVel.Tests
             Assert.Equal("com.a", File.ReadAllText(Path.Combine(output, "plain.txt")));
             Assert.True(Directory.Exists(Path.Combine(output, "empty")));
             Assert.Equal(2, Directory.GetDirectories(output).Length);
+        }
+
+        [Fact]
+        public void CreateIsIgnoredWhileGenerating()
+        {
+            Db.UseWithSchema(EnumDB.MySQL);
+            SetProject();
+            string root = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            string tpl = new DirectoryInfo(Path.Combine(root, "tpl")).FullName + Path.DirectorySeparatorChar;
+            Directory.CreateDirectory(tpl);
+            File.WriteAllText(Path.Combine(tpl, "plain.txt"), "${GroupId}");
+
+            using (NewProjectDriver driver = new NewProjectDriver())
+            {
+                ((CheckBox)driver.Form.Controls["chkCusTemplates"]).Checked = true;
+                driver.Set("basepath", Path.Combine(root, "out"));
+                driver.Set("StartupPath", tpl);
+                driver.Set("fileCount", 1);
+                driver.Worker.RunWorkerAsync();
+                driver.ClickCreate();
+                driver.WaitForWorker();
+                Assert.Equal(new[] { "创建成功!" }, driver.Messages);
+                Assert.Equal("com.a", File.ReadAllText(Path.Combine(root, "out", "plain.txt")));
+            }
         }
 
         private static void Set(object target, string field, object value)

@@ -55,12 +55,15 @@ namespace selvoVel.Tests
             Assert.Equal(new[] { "int4", "varchar", "numeric", "timestamp" }, cols.ConvertAll(o => o.Data_Type));
             Assert.Equal(new[] { "Int32", "String", "Decimal", "DateTime" }, cols.ConvertAll(o => o.Column_Name_CSharp_Type));
             Assert.Equal(new[] { "Integer", "String", "BigDecimal", "Timestamp" }, cols.ConvertAll(o => o.Column_Name_Java_Type));
-            Assert.Equal(new[] { "INTEGER", "VARCHAR", "OTHER", "TIMESTAMP" }, cols.ConvertAll(o => o.Column_Name_Jdbc_Type));
+            Assert.Equal(new[] { "INTEGER", "VARCHAR", "NUMERIC", "TIMESTAMP" }, cols.ConvertAll(o => o.Column_Name_Jdbc_Type));
             Assert.Equal(new[] { "主键", "名字 '别名'", "值", "写入时间" }, cols.ConvertAll(o => o.Column_Comments));
             Assert.StartsWith("nextval(", cols[0].Data_Default);
             Assert.Equal("", cols[2].Data_Default);
             Assert.Equal(10, cols[1].Data_Length);
             Assert.Equal(2, cols[2].Data_Scale);
+
+            DbHelperPostgreSQL.Query("DROP TABLE IF EXISTS tb_pair; CREATE TABLE tb_pair (a INT, b INT, note TEXT, PRIMARY KEY (a, b))");
+            Assert.Equal(new[] { "1", "1", "0" }, DBInfoHelper.GetColInfoByTable("tb_pair", false).ConvertAll(o => o.IsPK));
             Assert.Equal(new[] { "create_time", "id", "name", "value" }, DBInfoHelper.GetColInfoByTable("tb_test", true).ConvertAll(o => o.Column_Name));
         }
     }
