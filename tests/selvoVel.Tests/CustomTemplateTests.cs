@@ -71,9 +71,9 @@ namespace selvoVel.Tests
             using (NewProjectDriver driver = new NewProjectDriver())
             {
                 ((CheckBox)driver.Form.Controls["chkCusTemplates"]).Checked = true;
-                driver.Set("basepath", Path.Combine(root, "out"));
-                driver.Set("StartupPath", tpl);
-                driver.Set("fileCount", 1);
+                Set(driver.Form, "basepath", Path.Combine(root, "out"));
+                Set(driver.Form, "StartupPath", tpl);
+                Set(driver.Form, "fileCount", 1);
                 driver.Worker.RunWorkerAsync();
                 driver.ClickCreate();
                 driver.WaitForWorker();

@@ -35,12 +35,7 @@ namespace selvoVel.Tests
 
         public BackgroundWorker Worker
         {
-            get { return (BackgroundWorker)Field("bgwCreate").GetValue(Form); }
-        }
-
-        public void Set(string field, object value)
-        {
-            Field(field).SetValue(Form, value);
+            get { return (BackgroundWorker)Form.GetType().GetField("bgwCreate", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Form); }
         }
 
         public void ClickCreate()
@@ -55,11 +50,6 @@ namespace selvoVel.Tests
                 Application.DoEvents();
                 Thread.Sleep(10);
             }
-        }
-
-        private FieldInfo Field(string name)
-        {
-            return Form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance);
         }
 
         private void CloseMessageBoxes(object sender, EventArgs e)
