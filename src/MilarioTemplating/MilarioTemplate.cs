@@ -12,8 +12,8 @@ namespace selvoVel.MilarioTemplating
     /// </summary>
     public class MilarioTemplate
     {
-        private List<MilarioTemplateEntry> ltT;
-        private List<MilarioTemplateEntry> ltT2;
+        private List<MilarioTemplateEntry> ltFor;
+        private List<MilarioTemplateEntry> ltForExclusionPKCol;
         private TableModel Table;
         private string Template = "";
         /// <summary>
@@ -44,8 +44,8 @@ namespace selvoVel.MilarioTemplating
             {
                 return;
             }
-            ltT = GetEntries(rFor.Matches(Template));
-            ltT2 = GetEntries(rForExclusionPKCol.Matches(Template));
+            ltFor = GetEntries(rFor.Matches(Template));
+            ltForExclusionPKCol = GetEntries(rForExclusionPKCol.Matches(Template));
         }
 
         private static List<MilarioTemplateEntry> GetEntries(MatchCollection matches)
@@ -80,22 +80,22 @@ namespace selvoVel.MilarioTemplating
             Analysis();
             // Blocks are expanded from last to first so that splicing a later block does not shift
             // the indices stored for earlier ones.
-            if (ltT != null && ltT.Count > 0)
+            if (ltFor != null && ltFor.Count > 0)
             {
                 //从后往前替换，前面块的位置不受影响
-                for (int index = ltT.Count - 1; index >= 0; index--)
+                for (int index = ltFor.Count - 1; index >= 0; index--)
                 {
-                    HandleColumnInfo_ltCols(ltT[index]);
+                    HandleColumnInfo_ltCols(ltFor[index]);
                 }
                 // Expanding ltCols shifts the text, so positions are parsed again before the
                 // ltColsExclusionPKCol indices are used.
                 Analysis();
             }
-            if (ltT2 != null && ltT2.Count > 0)
+            if (ltForExclusionPKCol != null && ltForExclusionPKCol.Count > 0)
             {
-                for (int index = ltT2.Count - 1; index >= 0; index--)
+                for (int index = ltForExclusionPKCol.Count - 1; index >= 0; index--)
                 {
-                    HandleColumnInfo_ltColsExclusionPKCol(ltT2[index]);
+                    HandleColumnInfo_ltColsExclusionPKCol(ltForExclusionPKCol[index]);
                 }
             }
             // PKCol placeholders are replaced only after the loops, so text inside a loop body
