@@ -338,10 +338,8 @@ namespace selvoVel
                 #endregion
 
                 /*使用默认模板*/
-                MilarioTemplate template = null;
-
                /*生成pojo*/
-                template = new MilarioTemplate(model, pojoTpl);
+                MilarioTemplate template = new MilarioTemplate(model, pojoTpl);
                 File.WriteAllText(basepath + rootpath + "/pojo/" + model.Table_Name_Pascal + ".java", template.Render());
 
 
@@ -516,11 +514,9 @@ namespace selvoVel
                 barPrecent = (int)((double)i / total * 100);
                 bgwCreate.ReportProgress(barPrecent, "");
 
-                //原文件路径
-                string origPath = file.FullName;
                 string fileContent = File.ReadAllText(file.FullName,Encoding.UTF8);
                 //文件路径
-                origPath = basepath + "\\" + file.FullName.Replace(StartupPath,"");
+                string origPath = basepath + "\\" + file.FullName.Replace(StartupPath,"");
                 // The parent folder is created before any write, because the output tree mirrors
                 // the template tree and its folders may not exist yet.
                 string parentPath = GetFullPath(origPath);
@@ -601,11 +597,9 @@ namespace selvoVel
                         newName = ConfigItem.ReplaceParameter_Table(origFileName);
                         // Only the file-name part is swapped for the per-table name, so each table
                         // writes a separate file in the same folder.
-                        string fullPath =  origPath.Replace(file.Name, newName); ;
+                        string fullPath =  origPath.Replace(file.Name, newName);
 
-                        MilarioTemplate template = null;
-
-                        template = new MilarioTemplate(model, fileContent);
+                        MilarioTemplate template = new MilarioTemplate(model, fileContent);
                         File.WriteAllText(fullPath, template.Render(),new UTF8Encoding(false));
                         Console.WriteLine(fullPath);
                     }
@@ -618,7 +612,7 @@ namespace selvoVel
                     {
                         string origFileName= file.Name;
                         newName = ConfigItem.ReplaceParameter(origFileName);
-                        string fullPath =  origPath.Replace(file.Name, newName); ;
+                        string fullPath =  origPath.Replace(file.Name, newName);
                         //替换文件内容并生成这个文件
                         File.WriteAllText(fullPath, ConfigItem.ReplaceParameter(fileContent),new UTF8Encoding(false));
                     }
@@ -632,10 +626,9 @@ namespace selvoVel
             }
             foreach (DirectoryInfo dir in dirs)
             {
-                string sPath = dir.FullName;
                 // Each template subfolder is recreated under basepath before it is descended into,
                 // so empty folders are copied too.
-                sPath = basepath + "\\" + dir.FullName.Replace(StartupPath, "");
+                string sPath = basepath + "\\" + dir.FullName.Replace(StartupPath, "");
                 if (!Directory.Exists(sPath))
                 {
                     Directory.CreateDirectory(sPath);
