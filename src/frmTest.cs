@@ -416,7 +416,6 @@ namespace selvoVel{
 
            ";
 
-            RegexOptions options = RegexOptions.None;
             // The lazy [\s\S]*? ends each match at the nearest closing tag, so the three blocks in
             // str give three matches. A greedy * would give one match running from the first
             // opening tag to the last closing tag. [\s\S] also matches line breaks, which '.' does
@@ -428,7 +427,6 @@ namespace selvoVel{
             // Index values increase from one block to the next.
             foreach (Match m in regex.Matches(str)){
                 string pat1 = m.Groups[0].Value;
-                m.Groups[0].ToString();
                 Console.WriteLine(pat1+" "+m.Groups[0].Index+" "+m.Groups[0].Length);
 
                 // The outer parentheses enclose the whole pattern, so group 1 always has the same
