@@ -9,7 +9,7 @@ namespace selvoVel.Common
         /// <summary>
         /// Key
         /// </summary>
-        public string Key // Key 
+        public string Key
         {
             get;
             set;
@@ -17,7 +17,7 @@ namespace selvoVel.Common
         /// <summary>
         /// Value
         /// </summary>
-        public object Value // Value
+        public object Value
         {
             get;
             set;
@@ -27,7 +27,7 @@ namespace selvoVel.Common
         /// </summary>
         /// <param name="strKey"></param>
         /// <param name="strValue"></param>
-        public ListItem(string strKey, object strValue) // ListItem
+        public ListItem(string strKey, object strValue)
         {
             this.Key = strKey;
             this.Value = strValue;
@@ -36,7 +36,7 @@ namespace selvoVel.Common
         /// 显示值
         /// </summary>
         /// <returns></returns>
-        public override string ToString() // 显示值
+        public override string ToString()
         {
             // The ComboBox shows items through ToString, so the Key is the visible text.
             return this.Key;
@@ -47,7 +47,7 @@ namespace selvoVel.Common
         /// <param name="cmb"></param>
         /// <param name="strValue"></param>
         /// <returns></returns>
-        public static ListItem FindByValue(ComboBox cmb, string strValue) // 通过值 查找下拉列表项
+        public static ListItem FindByValue(ComboBox cmb, string strValue)
         {
             // Every entry in cmb.Items must be a ListItem or the foreach cast throws. The first
             // match wins, and null is returned when nothing matches.
@@ -69,7 +69,7 @@ namespace selvoVel.Common
         /// <param name="cmb"></param>
         /// <param name="strText"></param>
         /// <returns></returns>
-        public static ListItem FindByKey(ComboBox cmb, string strText) // 按照键 查找下拉列表项
+        public static ListItem FindByKey(ComboBox cmb, string strText)
         {
             foreach (ListItem item in cmb.Items) //循环遍历comboBox中的元素
             {
